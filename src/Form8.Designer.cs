@@ -39,7 +39,6 @@ namespace WeQUIZ
             this.Name = "Form8";
             this.Text = "Form8";
             this.Load += new System.EventHandler(this.Form8_Load);
-            this.Resize += new System.EventHandler(this.Form8_Resize);
             this.ResumeLayout(false);
 
         }
