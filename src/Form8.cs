@@ -8,21 +8,21 @@ namespace WeQUIZ
     public partial class Form8 : Form
     {
         /// <summary>
-        /// Static fields are read from the menu once, when the type is first used, and later Form8
-        /// instances keep those values.
+        /// Read from the menu each time a Form8 is created, so a new game uses the current choice.
         /// </summary>
-        private static int numarColoane = meniu_minesweeper.numarColoane;
+        private int numarColoane = meniu_minesweeper.numarColoane;
 
-        private static int numarMine = meniu_minesweeper.numarMine;
+        private int numarMine = meniu_minesweeper.numarMine;
 
         Color culoare;
+        Font fontButoane;
         private int unrevealedNonBombCells;
 
         /// <summary>
         /// Both grids are indexed [row, column] with the same size.
         /// </summary>
-        Button[,] panou = new Button[numarColoane, numarColoane];
-        bool[,] eMina = new bool[numarColoane, numarColoane];
+        Button[,] panou = new Button[meniu_minesweeper.numarColoane, meniu_minesweeper.numarColoane];
+        bool[,] eMina = new bool[meniu_minesweeper.numarColoane, meniu_minesweeper.numarColoane];
 
         public Form8()
         {
@@ -170,12 +170,14 @@ namespace WeQUIZ
                         ((ClientSize.Width - ((numarColoane + 1) * 5)) / numarColoane),
                         ((ClientSize.Height - ((numarColoane + 1) * 5)) / numarColoane)), 30) / 2f, 16f), 8f);
 
-            // One font is shared by every button.
+            // One font is shared by every button, and the one it replaces is released.
             var font = new Font("Arial", newSize);
             foreach (var button in panou)
             {
                 button.Font = font;
             }
+            fontButoane?.Dispose();
+            fontButoane = font;
         }
         private void resizeButoane()
         {

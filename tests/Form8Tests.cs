@@ -80,6 +80,27 @@ namespace WeQUIZ.Tests
         }
 
         [Fact]
+        public void JocNouFolosesteAlegereaDinMeniu()
+        {
+            int coloane = meniu_minesweeper.numarColoane, mine = meniu_minesweeper.numarMine;
+            meniu_minesweeper.numarColoane = 5;
+            meniu_minesweeper.numarMine = 3;
+            try
+            {
+                using (var nou = new Form8())
+                {
+                    Assert.Equal(25, nou.Controls.OfType<Button>().Count());
+                    Assert.Equal(3, Mesaje.Camp<bool[,]>(nou, "eMina").Cast<bool>().Count(m => m));
+                }
+            }
+            finally
+            {
+                meniu_minesweeper.numarColoane = coloane;
+                meniu_minesweeper.numarMine = mine;
+            }
+        }
+
+        [Fact]
         public void CelulaGoalaDeschideVeciniiIarRedimensionareaScaleazaButoanele()
         {
             // Un zid de mine pe coloana 2: celula goală (0, 0) deschide doar coloanele 0 și 1
